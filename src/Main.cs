@@ -286,11 +286,16 @@ namespace XTGatewayConf
 
         private void m_menuService_Click(object sender, EventArgs e)
         {
-            // Only the exact text "Start service" starts the service; every other text goes to
-            // ServiceStop.
+            // "Start service" starts the service and "Install service" installs and starts it, as
+            // the status strip's item does: OnServiceStatusChange sets both items to that text
+            // together. Every other text goes to ServiceStop.
             if (m_menuService.Text == "Start service")
             {
                 ServiceStart();
+            }
+            else if (m_menuService.Text == "Install service")
+            {
+                installServiceToolStripMenuItem_Click(sender, e);
             }
             else
             {
@@ -330,7 +335,7 @@ namespace XTGatewayConf
                     m_progressZip.Value = 0;
                     m_progressZip.Visible = true;
 
-                    string logDir = @"c:\evslogs\xtgateway";
+                    string logDir = @"c:\TorbetorLogs\XTGateway\";
                     // The scratch folder is emptied first so files from an earlier run can't end
                     // up in the archive. The zip is built from copies made there.
                     string tempDir = Path.Combine(System.Environment.GetEnvironmentVariable("TEMP"), "XTGatewayLog");
