@@ -98,6 +98,7 @@ namespace XTGatewayConf.Tests
                         Stop(main);
                     }
                     s_started.Clear();
+                    Directory.Delete(Folder, true);
                     done.Set();
                 }
             });
