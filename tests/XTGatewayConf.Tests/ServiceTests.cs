@@ -11,11 +11,16 @@ namespace XTGatewayConf.Tests
 {
     public class ServiceTests
     {
-        // The service's state as the service control manager's stand-in keeps it, '\0' when not installed
+        // Where the service control manager's stand-in keeps the service's state
+        private static string StateFile
+        {
+            get { return Path.Combine(Gui.Folder, "Services", "XTGateway"); }
+        }
+
+        // The service's state, '\0' when not installed
         private static char State()
         {
-            string file = Path.Combine(Gui.Folder, "Services", "XTGateway");
-            return File.Exists(file) ? File.ReadAllText(file)[0] : '\0';
+            return File.Exists(StateFile) ? File.ReadAllText(StateFile)[0] : '\0';
         }
 
         private static void Service(string argument, char state = '\0')
@@ -23,7 +28,7 @@ namespace XTGatewayConf.Tests
             Process.Start("XTGateway", argument).WaitForExit();
             if (state != '\0')
             {
-                File.WriteAllText(Path.Combine(Gui.Folder, "Services", "XTGateway"), state.ToString());
+                File.WriteAllText(StateFile, state.ToString());
             }
         }
 
