@@ -34,12 +34,38 @@ namespace XTGatewayConf.Tests
             });
         }
 
-        // Clicks Get logs and answers the save dialog from outside, as a user types the zip's name
+        private const string SaveAs = "\"^Save As$\"";
+
+        // Clicks Get logs and answers the save dialog from outside, as a user types the zip's name.
+        // Save As windows that exist before the click are earlier dialogs and are passed over. A
+        // dialog still open after a minute is cancelled and fails the test.
         private static void GetLogs(Main main, string zip)
         {
-            Process user = Process.Start("sh", "-c 'xdotool search --sync --name \"^Save As$\" mousemove --window %1 10 10 sleep 0.5 type \"" + zip + "\" && xdotool key Return'");
+            Process earlier = Process.Start(new ProcessStartInfo("xdotool", "search --name " + SaveAs) { UseShellExecute = false, RedirectStandardOutput = true });
+            string earlierIds = earlier.StandardOutput.ReadToEnd().Replace('\n', ' ');
+            earlier.WaitForExit();
+            Process user = Process.Start("sh", "-c 'while :; do for w in $(xdotool search --onlyvisible --name " + SaveAs + "); do case \" $* \" in *\" $w \"*) ;; *) xdotool mousemove --window $w 10 10 sleep 0.5 type \"" + zip + "\" && xdotool key Return; exit;; esac; done; sleep 0.1; done' sh " + earlierIds);
+
+            bool unanswered = false;
+            System.Windows.Forms.Timer deadline = new System.Windows.Forms.Timer();
+            deadline.Interval = 60000;
+            deadline.Tick += (sender, e) =>
+            {
+                deadline.Stop();
+                unanswered = true;
+                foreach (Form dialog in Application.OpenForms.Cast<Form>().Where(f => f.Text == "Save As").ToList())
+                {
+                    dialog.DialogResult = DialogResult.Cancel;
+                }
+            };
+            deadline.Start();
             Gui.Field<Button>(main, "m_getLogs").PerformClick();
-            user.WaitForExit();
+            deadline.Dispose();
+            if (!user.WaitForExit(5000))
+            {
+                user.Kill();
+            }
+            Assert.False(unanswered, "the save dialog was not answered in a minute");
         }
 
         [Fact]
