@@ -1,5 +1,5 @@
 using System;
-using System.Collections.Generic;
+using System.Collections.Concurrent;
 using System.Diagnostics;
 using System.Drawing;
 using System.IO;
@@ -55,7 +55,9 @@ namespace XTGatewayConf.Tests
             Gui.Run(() =>
             {
                 Main main = Gui.Start();
-                Icon icon = Gui.Field<NotifyIcon>(main, "m_sysTray").Icon;
+                // The first report may come before the test can take the icon: that "not installed"
+                // sets it anew is checked in the last step, after "running"
+                Icon icon = null;
                 WaitFor(main, "Service not installed", '\0');
                 AssertStatus(main, Color.Brown, "Install service", true, "Install service", ref icon);
 
@@ -127,14 +129,14 @@ namespace XTGatewayConf.Tests
                 Button applyNReboot = Gui.Field<Button>(main, "m_applyNReboot");
                 TextBox high = Gui.Field<TextBox>(main, "m_hCacheSize");
 
-                // Every state the service goes through while Apply & reboot runs
-                List<char> seen = new List<char>();
+                // Every state the service goes through while Apply & reboot runs, read while it is added to
+                ConcurrentQueue<char> seen = new ConcurrentQueue<char>();
                 bool watching = true;
                 Thread watcher = new Thread(() =>
                 {
                     while (watching)
                     {
-                        seen.Add(State());
+                        seen.Enqueue(State());
                         Thread.Sleep(20);
                     }
                 });
