@@ -241,8 +241,8 @@ namespace XTGatewayConf
             if (installServiceToolStripMenuItem.Text == "Install service")
             {
                 ServiceInstall();
-                // ServiceInstall returns once the installer is launched, without waiting for it.
-                // If the service isn't registered within this pause, ServiceStart fails silently.
+                // ServiceInstall returns once the installer has exited, or after 5 s, so the
+                // service is registered before ServiceStart.
                 Thread.Sleep(100);
                 ServiceStart();
             }
@@ -942,17 +942,21 @@ namespace XTGatewayConf
             string fileName = "Config.xml";
 
             // The file is read back first so settings the form doesn't edit are written out again.
-            // Only what Config.Config maps survives the round trip.
+            // Only what Config.Config maps survives the round trip. A missing file, or one that
+            // fails to deserialize, leaves cfg as a new Config.Config, and the file is written anew.
             XmlSerializer serializer = new XmlSerializer(typeof(Config.Config));
-            Config.Config cfg = null;
-            using (XmlReader reader = XmlReader.Create(fileName))
+            Config.Config cfg = new Config.Config();
+            if (File.Exists(fileName))
             {
-                try
+                using (XmlReader reader = XmlReader.Create(fileName))
                 {
-                    cfg = (Config.Config)serializer.Deserialize(reader);
-                }
-                catch (InvalidOperationException)
-                {
+                    try
+                    {
+                        cfg = (Config.Config)serializer.Deserialize(reader);
+                    }
+                    catch (InvalidOperationException)
+                    {
+                    }
                 }
             }
 
@@ -1314,7 +1318,8 @@ namespace XTGatewayConf
             psi.Arguments = "-i";
             psi.CreateNoWindow = true;
             psi.WindowStyle = ProcessWindowStyle.Hidden;
-            Process.Start(psi);
+            // The installer is given up to 5 s to register the service, as start and stop are
+            Process.Start(psi).WaitForExit(5000);
 
             
         }

@@ -7,9 +7,10 @@ namespace XTGatewayConf.Config
     /// </summary>
     public class Config
     {
-        public Cache Cache;
+        // A section missing from the file stays empty, so WriteXML can fill it
+        public Cache Cache = new Cache();
         public string LogConfig;
-        public PerfLog PerfLog;
+        public PerfLog PerfLog = new PerfLog();
     }
 
     public class Cache
@@ -30,7 +31,8 @@ namespace XTGatewayConf.Config
 
     public class PerfLog
     {
+        // Disabled unless the trace log level is chosen
         [XmlAttribute("disabled")]
-        public bool disabledBool;
+        public bool disabledBool = true;
     }
 }

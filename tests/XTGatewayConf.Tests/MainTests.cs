@@ -151,6 +151,22 @@ namespace XTGatewayConf.Tests
                 Assert.Equal("256", Gui.Field<TextBox>(main, "m_hCacheSize").Text);
                 Assert.Equal("32", Gui.Field<TextBox>(main, "m_lCacheSize").Text);
                 Assert.True(Gui.Field<RadioButton>(main, "m_debugPerfLog").Checked);
+
+                // A missing, unreadable or sectionless Config.xml is written anew
+                Select(main, "m_tabConfig");
+                foreach (string content in new[] { null, "<Config", "<Config />" })
+                {
+                    File.Delete("Config.xml");
+                    if (content != null)
+                    {
+                        File.WriteAllText("Config.xml", content);
+                    }
+                    Gui.Field<Button>(main, "m_apply").PerformClick();
+                    written = File.ReadAllText("Config.xml");
+                    Assert.Contains("<CacheSizes type=\"8MB\" size=\"268435456\" />", written);
+                    Assert.Contains("<CacheSizes type=\"2MB\" size=\"33554432\" />", written);
+                    Assert.Contains("<PerfLog disabled=\"false\" />", written);
+                }
             });
         }
 
