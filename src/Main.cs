@@ -1318,7 +1318,7 @@ namespace XTGatewayConf
             psi.Arguments = "-i";
             psi.CreateNoWindow = true;
             psi.WindowStyle = ProcessWindowStyle.Hidden;
-            // The installer is given up to 5 s to register the service, as start and stop are
+            // Waits up to 5 s, as start and stop do, for the installer to register the service
             Process.Start(psi).WaitForExit(5000);
 
             
