@@ -97,10 +97,9 @@ namespace XTGatewayConf
             watcher.Created += new FileSystemEventHandler(UpdateFileInfo);
 
             // Call m_tabs_Selected to show where we are on start
-            TabControlEventArgs tt = new TabControlEventArgs(m_tabs.SelectedTab, m_tabs.SelectedIndex, TabControlAction.Selected);
             // Selected isn't raised for the tab shown at startup (index 0, the logging tab), so it
             // is called by hand to load the log and arm the watcher.
-            m_tabs_Selected(m_tabs, tt);
+            m_tabs_Selected(m_tabs, new TabControlEventArgs(m_tabs.SelectedTab, m_tabs.SelectedIndex, TabControlAction.Selected));
 
             // Get physical memory. If error retry 5 times
             bool sucess = true;
@@ -424,8 +423,7 @@ namespace XTGatewayConf
         // Called when the log file changed, updates the textbox displaying the log file content
         private void LogFileChanged()
         {
-            string fileName = m_file;
-            if (!File.Exists(fileName))
+            if (!File.Exists(m_file))
             {
                 return;
             }
@@ -437,7 +435,7 @@ namespace XTGatewayConf
             try
             {
                 // FileShare.ReadWrite lets the file be read while its writer still holds it open.
-                fs = new FileStream(fileName, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
+                fs = new FileStream(m_file, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
                 sr = new StreamReader(fs);
                 string text = sr.ReadToEnd();
                 // Only the last MaxLength characters are kept, so the newest lines remain. For
@@ -473,10 +471,9 @@ namespace XTGatewayConf
             m_physicalMemorySize = size;
 
             // Set textbox
-            double temp = size;
             // Units are powers of 1024, and only GB is rounded, to 2 decimals. So 1073741823 bytes
             // shows "1 GB", and 536870912 bytes shows "512 MB".
-            double div = temp / Math.Pow(2, 30);
+            double div = size / Math.Pow(2, 30);
             div = Math.Round(div, 2);
             if (div >= 1)
             {
@@ -484,14 +481,14 @@ namespace XTGatewayConf
                 return;
             }
 
-            div = temp / Math.Pow(2, 20);
+            div = size / Math.Pow(2, 20);
             if (div >= 1)
             {
                 m_physicalMemory.Text = div.ToString() + " MB";
                 return;
             }
 
-            div = temp / Math.Pow(2, 10);
+            div = size / Math.Pow(2, 10);
             if (div >= 1)
             {
                 m_physicalMemory.Text = div.ToString() + " KB";
@@ -510,7 +507,7 @@ namespace XTGatewayConf
 
             PictureBox pictureBox3 = new PictureBox();
             ((System.ComponentModel.ISupportInitialize)(pictureBox3)).BeginInit();
-            pictureBox3.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(192)))), ((int)(((byte)(0)))));
+            pictureBox3.BackColor = System.Drawing.Color.FromArgb(0, 192, 0);
             pictureBox3.Location = new System.Drawing.Point(3, 152);
             pictureBox3.Margin = new System.Windows.Forms.Padding(0, 0, 0, 1);
             pictureBox3.Name = "pictureBox1";
@@ -1110,7 +1107,7 @@ namespace XTGatewayConf
                         // OnServiceStatusChange treats it as "service not installed". This branch
                         // is reached when the controller can't be built or Status throws, which is
                         // what happens when no service of that name exists.
-                        this.BeginInvoke(new ServiceStatusChange(OnServiceStatusChange), (int)0);
+                        this.BeginInvoke(new ServiceStatusChange(OnServiceStatusChange), 0);
                     }
                     service = null;
                     System.Threading.Thread.Sleep(1000);
@@ -1205,8 +1202,7 @@ namespace XTGatewayConf
                     m_serviceStatus.ForeColor = Color.Red;
                     m_menuService.Text = "Start service";
                     m_menuService.Enabled = true;
-                    Icon icon = Properties.Resources.XTGatewayStopped;
-                    m_sysTray.Icon = icon;                    
+                    m_sysTray.Icon = Properties.Resources.XTGatewayStopped;
                     break;
                 case ServiceControllerStatus.StopPending:
                     installServiceToolStripMenuItem.Text = "Uninstall service";
@@ -1231,8 +1227,7 @@ namespace XTGatewayConf
                     m_serviceStatus.ForeColor = Color.Brown;
                     m_menuService.Text = "Install service";
                     m_menuService.Enabled = true;
-                    Icon icon2 = Properties.Resources.XTGatewayStopped;
-                    m_sysTray.Icon = icon2;                    
+                    m_sysTray.Icon = Properties.Resources.XTGatewayStopped;
                     break;
                 default:
                     break;
