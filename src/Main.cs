@@ -102,7 +102,7 @@ namespace XTGatewayConf
             m_tabs_Selected(m_tabs, new TabControlEventArgs(m_tabs.SelectedTab, m_tabs.SelectedIndex, TabControlAction.Selected));
 
             // Get physical memory. If error retry 5 times
-            bool sucess = true;
+            bool success = true;
             int countError = 0;
             // The box shows "0 Bytes" until the query succeeds. If all five tries fail,
             // m_physicalMemorySize stays 0.
@@ -118,21 +118,21 @@ namespace XTGatewayConf
                     {
                         SetPhysicalMemory(Convert.ToDouble(share["TotalPhysicalMemory"]));
                     }
-                    sucess = true;
+                    success = true;
                 }
                 catch (ManagementException)
                 {
-                    sucess = false;
+                    success = false;
                     countError++;
                     System.Threading.Thread.Sleep(300);
                 }
                 catch (Exception)
                 {
-                    sucess = false;
+                    success = false;
                     countError++;
                     System.Threading.Thread.Sleep(300);
                 }
-            } while ((sucess == false) && (countError < 5));
+            } while ((success == false) && (countError < 5));
 
             // Creates thread that updates service status
             statusThread = new Thread(new ThreadStart(ServiceStatusThread));
@@ -498,27 +498,27 @@ namespace XTGatewayConf
             m_physicalMemory.Text = size.ToString() + " Bytes";
         }
 
-        private void IncreaseGague(FlowLayoutPanel gauge)
+        private void IncreaseGauge(FlowLayoutPanel gauge)
         {
             if (IsMaxGauge(gauge))
             {
                 return;
             }
 
-            PictureBox pictureBox3 = new PictureBox();
-            ((System.ComponentModel.ISupportInitialize)(pictureBox3)).BeginInit();
-            pictureBox3.BackColor = System.Drawing.Color.FromArgb(0, 192, 0);
-            pictureBox3.Location = new System.Drawing.Point(3, 152);
-            pictureBox3.Margin = new System.Windows.Forms.Padding(0, 0, 0, 1);
-            pictureBox3.Name = "pictureBox1";
+            PictureBox block = new PictureBox();
+            ((System.ComponentModel.ISupportInitialize)(block)).BeginInit();
+            block.BackColor = System.Drawing.Color.FromArgb(0, 192, 0);
+            block.Location = new System.Drawing.Point(3, 152);
+            block.Margin = new System.Windows.Forms.Padding(0, 0, 0, 1);
+            block.Name = "pictureBox1";
             // The block fills the inner width: 55 - 3 - 3 = 49 px. The flow layout ignores
             // Location and stacks blocks bottom-up.
-            pictureBox3.Size = new System.Drawing.Size(gauge.Width - gauge.Padding.Left - gauge.Padding.Right, m_gaugeBlockSize);
-            pictureBox3.TabIndex = 0;
-            pictureBox3.TabStop = false;
-            gauge.Controls.Add(pictureBox3);
+            block.Size = new System.Drawing.Size(gauge.Width - gauge.Padding.Left - gauge.Padding.Right, m_gaugeBlockSize);
+            block.TabIndex = 0;
+            block.TabStop = false;
+            gauge.Controls.Add(block);
 
-            ((System.ComponentModel.ISupportInitialize)(pictureBox3)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(block)).EndInit();
 
             
         }
@@ -538,7 +538,7 @@ namespace XTGatewayConf
 
         private bool IsMaxGauge(FlowLayoutPanel gauge)
         {
-            // Each block takes m_gaugeBlockSize plus the 1 px bottom margin set in IncreaseGague.
+            // Each block takes m_gaugeBlockSize plus the 1 px bottom margin set in IncreaseGauge.
             // With the designer's 110 px height and 3/1 padding, 106 / 6 gives at most 17 blocks.
             int max_img = (gauge.Height - gauge.Padding.Top - gauge.Padding.Bottom) / (m_gaugeBlockSize + 1);
             if (gauge.Controls.Count >= max_img)
@@ -599,7 +599,7 @@ namespace XTGatewayConf
             {
                 if (proposed_gauge_size > current_size)
                 {
-                    IncreaseGague(gauge);
+                    IncreaseGauge(gauge);
                 }
                 else
                 {
@@ -823,19 +823,19 @@ namespace XTGatewayConf
             {
                 // A missing Cache section or Sizes array throws here and is swallowed. The cache
                 // boxes stay as they are, but the log level below still loads.
-                foreach (Config.CacheSizes conf2 in cfg.Cache.Sizes)
+                foreach (Config.CacheSizes cacheSize in cfg.Cache.Sizes)
                 {
-                    switch (conf2.type)
+                    switch (cacheSize.type)
                     {
                         // "8MB" and "2MB" are the type keys for the high and low res caches;
                         // WriteXML looks up the same strings.
                         case "8MB":                        
-                            HCacheSize = conf2.SizeLong;
+                            HCacheSize = cacheSize.SizeLong;
                             SetGauge(HCacheSize, eCacheTypes.HighRes);
                             break;
 
                         case "2MB":
-                            LCacheSize = conf2.SizeLong;
+                            LCacheSize = cacheSize.SizeLong;
                             SetGauge(LCacheSize, eCacheTypes.LowRes);
                             break;
                     }
@@ -1193,8 +1193,8 @@ namespace XTGatewayConf
                     m_serviceStatus.ForeColor = Color.Green;
                     m_menuService.Text = "Stop service";
                     m_menuService.Enabled = true;
-                    System.ComponentModel.ComponentResourceManager resources2 = new System.ComponentModel.ComponentResourceManager(typeof(Main));
-                    m_sysTray.Icon = (System.Drawing.Icon)(resources2.GetObject("m_sysTray.Icon"));
+                    System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(Main));
+                    m_sysTray.Icon = (System.Drawing.Icon)(resources.GetObject("m_sysTray.Icon"));
                     break;
                 case ServiceControllerStatus.Stopped:
                     installServiceToolStripMenuItem.Text = "Uninstall service";
